@@ -82,7 +82,7 @@ namespace MelviRix.LibWTDevice
 
             // The file sits beside the running executable and is named after the enum value, so
             // renaming a WTDeviceType member changes which file is looked for.
-            string jsonFileName = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName) + "\\" + deviceType.ToString() + ".dat";
+            string jsonFileName = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName) + Path.DirectorySeparatorChar + deviceType.ToString() + ".dat";
 
             try
             {
