@@ -35,7 +35,7 @@ namespace MelviRix.LibWTDevice
             wt5000Map = new List<RegisterMapUnit>();
 
             String configFilePath = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName)
-                                    + "\\"
+                                    + Path.DirectorySeparatorChar
                                     + configFileName;
             try
             {
